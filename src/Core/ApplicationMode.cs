@@ -1,0 +1,19 @@
+#pragma warning disable 1591
+
+#region Using Directives
+
+using JetBrains.Annotations;
+
+#endregion Using Directives
+#pragma warning restore 1591
+
+namespace Mars.inPhoto.Core
+{
+    [PublicAPI]
+    public enum ApplicationMode
+    {
+        Standalone,
+        TWAIN,
+        Terminating
+    }
+}

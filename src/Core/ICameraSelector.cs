@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+#region Using Directives
+
+using JetBrains.Annotations;
+using Mars.inPhoto.Core.Services;
+
+#endregion Using Directives
+#pragma warning restore 1591
+
+namespace Mars.inPhoto.Core
+{
+    [PublicAPI]
+    public interface ICameraSelector : IService
+    {
+        void SelectCamera();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mars.inPhoto.Core.Services
+{
+    public interface IAboutService : IService
+    {
+        void Show();
+    }
+}

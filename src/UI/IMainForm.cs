@@ -1,0 +1,53 @@
+#pragma warning disable 1591
+
+#region Using Directives
+
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using JetBrains.Annotations;
+using Mars.Common.FormState;
+
+#endregion Using Directives
+#pragma warning restore 1591
+
+namespace Mars.inPhoto.Core.UI
+{
+    [PublicAPI]
+    public interface IMainForm : ISaveableForm
+    {
+        bool Visible { get; }
+        IntPtr Handle { get; }
+        bool IsHandleCreated { get; }
+        Icon Icon { get; set; }
+        string Text { get; set; }
+        Control ActiveControl { get; set; }
+        bool UseWaitCursor { get; set; }
+
+        event EventHandler Load;
+        event EventHandler Shown;
+        event FormClosingEventHandler FormClosing;
+        event FormClosedEventHandler FormClosed;
+        event EventHandler VisibleChanged;
+        event EventHandler SizeChanged;
+        event EventHandler ResizeBegin;
+        event EventHandler Resize;
+        event EventHandler ResizeEnd;
+        void Show();
+        void Hide();
+        void Close();
+
+        MenuStrip MainMenu { get; }
+        NotifyIcon TrayIcon { get; }
+        ContextMenuStrip TrayMenu { get; }
+        Panel MainPanel { get; }
+        Panel RightPanel { get; }
+        Panel MiddlePanel { get; }
+        Panel BottomPanel { get; }
+
+        void UpdateStatus(string status);
+        void SetCompactMode(bool compactModeOn);
+        void ResetWaitCursor();
+        void SetLocked(bool locked);
+    }
+}
