@@ -1,0 +1,67 @@
+#pragma warning disable 1591
+
+#region Using Directives
+
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+
+#endregion Using Directives
+#pragma warning restore 1591
+
+namespace Mars.inPhoto.Core.CommandLine
+{
+    /// <summary>Fills the properties of the parameters from /Name:value and /Switch, the case of the names ignored.</summary>
+    public class CommandLineService<TParameters> : ICommandLineService<TParameters>
+        where TParameters : new()
+    {
+        private static readonly PropertyInfo[] properties = typeof(TParameters).GetProperties();
+
+		#region Constructors
+        public CommandLineService(string[] args)
+        {
+            this.CommandLine = string.Join(" ", args.Select(Quote));
+            this.Parameters = Parse(args);
+        }
+		#endregion Constructors
+
+        public TParameters Parameters { get; }
+
+        public string CommandLine { get; }
+
+        /// <summary>The command line that gives these parameters.</summary>
+        public static string ToCommandLine(TParameters parameters)
+        {
+            return string.Join(" ", properties
+                .Where(property => property.GetValue(parameters) != null && !false.Equals(property.GetValue(parameters)))
+                .Select(property => Quote(property.PropertyType == typeof(bool)
+                    ? "/" + property.Name
+                    : "/" + property.Name + ":" + property.GetValue(parameters))));
+        }
+
+        private static TParameters Parse(string[] args)
+        {
+            var parameters = new TParameters();
+            foreach (string arg in args.Where(arg => arg.StartsWith("/")))
+            {
+                string[] parts = arg.Substring(1).Split(new[] { ':' }, 2);
+                var property = properties.FirstOrDefault(p => string.Equals(p.Name, parts[0], StringComparison.OrdinalIgnoreCase));
+                if (parts.Length == 2)
+                {
+                    property?.SetValue(parameters, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(parts[1]));
+                }
+                else if (property?.PropertyType == typeof(bool))
+                {
+                    property.SetValue(parameters, true);
+                }
+            }
+            return parameters;
+        }
+
+        private static string Quote(string arg)
+        {
+            return arg.Contains(" ") ? "\"" + arg + "\"" : arg;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Mars.Common, the maker's common library, which no registry serves.
+namespace Mars.Common.Profiles
+{
+    public interface IProfileInfo
+    {
+        string Name { get; }
+
+        SettingsType[] Types { get; }
+    }
+}
