@@ -34,10 +34,9 @@ namespace Mars.inPhoto.Core.CommandLine
         public static string ToCommandLine(TParameters parameters)
         {
             return string.Join(" ", properties
-                .Where(property => property.GetValue(parameters) != null && !false.Equals(property.GetValue(parameters)))
-                .Select(property => Quote(property.PropertyType == typeof(bool)
-                    ? "/" + property.Name
-                    : "/" + property.Name + ":" + property.GetValue(parameters))));
+                .Select(property => new { property.Name, Value = property.GetValue(parameters) })
+                .Where(argument => argument.Value != null && !false.Equals(argument.Value))
+                .Select(argument => Quote(argument.Value is bool ? "/" + argument.Name : "/" + argument.Name + ":" + argument.Value)));
         }
 
         private static TParameters Parse(string[] args)
