@@ -105,7 +105,7 @@ namespace Mars.inPhoto.Core.Messaging
                     }
                 }
             }
-            catch (Exception ex) when (ex is SocketException || ex is ObjectDisposedException)
+            catch (Exception ex) when (ex is SocketException || ex is ObjectDisposedException || ex is InvalidOperationException)
             {
                 // Stopped.
             }
