@@ -57,7 +57,7 @@ namespace Mars.inPhoto.Tests
         [Fact]
         public void SecondStartWhileACliRunsCapturesNothing()
         {
-            var master = new InphotoMessenger(new Application { IsCli = true });
+            var master = new InphotoMessenger(new Application { IsCli = true }, new IMessageHandler[0]);
             master.Start();
             try
             {

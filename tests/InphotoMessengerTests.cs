@@ -2,8 +2,6 @@
 
 #region Using Directives
 
-using log4net.Appender;
-using log4net.Config;
 using Mars.inPhoto.Core;
 using Mars.inPhoto.Core.CommandLine;
 using Mars.inPhoto.Core.Messaging;
@@ -21,17 +19,17 @@ namespace Mars.inPhoto.Tests
         public void StartedMessengerIsTheMasterUntilStopped()
         {
             Settings.Default.MessengerPort = 51762;
-            var log = new MemoryAppender();
-            BasicConfigurator.Configure(log);
-            var master = new InphotoMessenger(new Application { IsCli = true });
-            var secondary = new InphotoMessenger(new Application());
+            var handler = new RecordingMessageHandler();
+            var master = new InphotoMessenger(new Application { IsCli = true }, new[] { handler });
+            var secondary = new InphotoMessenger(new Application(), new IMessageHandler[0]);
             Assert.False(secondary.IsSecondaryInstance());
 
             master.Start();
             Assert.True(secondary.IsSecondaryInstance());
             Assert.True(secondary.RequestIsCli());
-            secondary.SendCommandLine(new CommandLineParameters { Profile = "Night shots", Shutdown = true });
-            Assert.Contains(log.GetEvents(), e => e.RenderedMessage == "Command line received: \"/Profile:Night shots\" /Shutdown");
+            secondary.SendCommandLine(new CommandLineParameters { Profile = "Night shots", Capture = "Clipboard" });
+            secondary.SendCommandLine(new CommandLineParameters { Shutdown = true });
+            Assert.Equal(new[] { "Capture Clipboard", "Shutdown" }, handler.Calls);
 
             master.Stop();
             Assert.False(secondary.IsSecondaryInstance());

@@ -3,12 +3,16 @@
 #region Using Directives
 
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Mars.Common.Logging;
 using Mars.Common.Messaging;
+using Mars.Common.Tools;
 using Mars.inPhoto.Core.CommandLine;
 using Settings = Mars.inPhoto.Core.Properties.Settings;
 
@@ -19,20 +23,23 @@ namespace Mars.inPhoto.Core.Messaging
 {
     /// <summary>
     /// Talks between the instances of inPhoto on 127.0.0.1:Settings.MessengerPort, one request line and one answer line
-    /// a connection. The started one is the master: it listens there.
+    /// a connection. The started one is the master: it listens there, and hands the command lines it is sent to the
+    /// application's message handlers.
     /// </summary>
-    public class InphotoMessenger : IInphotoMessenger
+    public class InphotoMessenger : IInphotoMessenger, ICommandLineMessageDispatcher
     {
         private const string IsCliRequest = "IsCli";
         private const string CommandLineRequest = "CommandLine ";
 
         private readonly IApplication application;
+        private readonly IEnumerable<IMessageHandler> handlers;
         private TcpListener listener;
 
 		#region Constructors
-        public InphotoMessenger(IApplication application)
+        public InphotoMessenger(IApplication application, IEnumerable<IMessageHandler> handlers)
         {
             this.application = application;
+            this.handlers = handlers;
         }
 		#endregion Constructors
 
@@ -67,6 +74,24 @@ namespace Mars.inPhoto.Core.Messaging
         public void SendCommandLine(CommandLineParameters cmdLine)
         {
             Request(CommandLineRequest + CommandLineService<CommandLineParameters>.ToCommandLine(cmdLine));
+        }
+
+        public void Dispatch(CommandLineMessage message)
+        {
+            Log.InfoFormat("Command line received: {0}", message.CommandLine);
+            string[] args = Regex.Matches(message.CommandLine, "\"[^\"]*\"|\\S+").Cast<Match>().Select(match => match.Value.Trim('"')).ToArray();
+            var parameters = new CommandLineService<CommandLineParameters>(args).Parameters;
+            foreach (var handler in handlers)
+            {
+                if (parameters.Shutdown)
+                {
+                    handler.Shutdown();
+                }
+                else if (!parameters.Capture.IsNullOrEmpty())
+                {
+                    handler.Capture(parameters.Capture);
+                }
+            }
         }
 
         /// <returns>The master's answer; throws SocketException when no master listens.</returns>
@@ -121,7 +146,7 @@ namespace Mars.inPhoto.Core.Messaging
             }
             if (line.StartsWith(CommandLineRequest))
             {
-                Log.InfoFormat("Command line received: {0}", new CommandLineMessage(line.Substring(CommandLineRequest.Length)).CommandLine);
+                Dispatch(new CommandLineMessage(line.Substring(CommandLineRequest.Length)));
             }
             new StreamWriter(stream) { AutoFlush = true }.WriteLine(line == IsCliRequest ? application.IsCli.ToString() : "");
             // The client closes first, so that this port is not left waiting.

@@ -24,7 +24,7 @@ namespace Mars.inPhoto.Core.Services
 
         public void Execute(ExternalTool tool, string[] files)
         {
-            Process.Start(tool.Path, string.Join(" ", files.Select(file => "\"" + file + "\"")));
+            Process.Start(tool.Path, string.Join(" ", files.Select(file => "\"" + file + "\"")))?.Dispose();
         }
 
         public void ExecutePostProcess(string[] files)
