@@ -6,6 +6,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 #endregion Using Directives
 #pragma warning restore 1591
@@ -37,6 +38,12 @@ namespace Mars.inPhoto.Core.CommandLine
                 .Select(property => new { property.Name, Value = property.GetValue(parameters) })
                 .Where(argument => argument.Value != null && !false.Equals(argument.Value))
                 .Select(argument => Quote(argument.Value is bool ? "/" + argument.Name : "/" + argument.Name + ":" + argument.Value)));
+        }
+
+        /// <summary>The parameters of a command line that ToCommandLine gave.</summary>
+        public static TParameters FromCommandLine(string commandLine)
+        {
+            return Parse(Regex.Matches(commandLine, "\"[^\"]*\"|\\S+").Cast<Match>().Select(match => match.Value.Trim('"')).ToArray());
         }
 
         private static TParameters Parse(string[] args)

@@ -5,10 +5,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Text.RegularExpressions;
 using System.Threading;
 using Mars.Common.Logging;
 using Mars.Common.Messaging;
@@ -79,8 +77,7 @@ namespace Mars.inPhoto.Core.Messaging
         public void Dispatch(CommandLineMessage message)
         {
             Log.InfoFormat("Command line received: {0}", message.CommandLine);
-            string[] args = Regex.Matches(message.CommandLine, "\"[^\"]*\"|\\S+").Cast<Match>().Select(match => match.Value.Trim('"')).ToArray();
-            var parameters = new CommandLineService<CommandLineParameters>(args).Parameters;
+            var parameters = CommandLineService<CommandLineParameters>.FromCommandLine(message.CommandLine);
             foreach (var handler in handlers)
             {
                 if (parameters.Shutdown)
